@@ -1,6 +1,7 @@
 using UnityEngine;
 
 public partial class CarDrive : MonoBehaviour {
+    public GameObject smoke, fingersmoke, carcamera;
 
     /// <summary>
     /// Emission is off until the smoke timings in FixedUpdate switch it on, so neither system runs

@@ -1,6 +1,7 @@
 using UnityEngine;
 
 public partial class RotateChimneyCamera : MonoBehaviour {
+    public GameObject target;
 
 	// Use this for initialization
 	void Start () {
