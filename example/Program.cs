@@ -10,7 +10,7 @@ var clock = Stopwatch.StartNew();
 string shown = "";
 while (!Application.quitCalled)
 {
-    // A key pressed in the terminal is seen by Input.GetKeyDown for the next fixed step only.
+    // A key pressed in the terminal is held for the next frame only, which runs one fixed step.
     Engine.Step(scene, !Console.IsInputRedirected && Console.KeyAvailable ? (KeyCode)char.ToLower(Console.ReadKey(true).KeyChar) : KeyCode.None);
     var screen = Engine.Shown(scene).ToList();
     string now = string.Join(", ", screen.Select(o => o.name));
@@ -71,10 +71,10 @@ public static class Engine
         return scene;
     }
 
-    // One fixed step, with the key that the keyboard hands on for it.
+    // One frame, with the key that the keyboard holds in it, running one fixed step.
     public static void Step(List<GameObject> scene, KeyCode key)
     {
-        Input.keyDown = key;
+        Input.Frame(key);
         Time.deltaTime = 0.02f;
         Time.fixedTime = ++steps * 0.02f;
         Call(scene, "FixedUpdate");

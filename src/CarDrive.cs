@@ -16,7 +16,7 @@ public partial class CarDrive : MonoBehaviour {
     void FixedUpdate ()
     {
 
-        if (Input.GetKeyDown(KeyCode.Escape))
+        if (Input.GetKey(KeyCode.Escape))
         {
             Application.Quit();
         }

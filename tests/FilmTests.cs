@@ -67,6 +67,14 @@ public class FilmTests
         Assert.False(Application.quitCalled);
         Engine.Step(scene, KeyCode.Escape);
         Assert.True(Application.quitCalled);
+
+        // Frames outpace fixed steps: Escape goes down in a frame that runs none, and is still
+        // held in the next frame, which runs one.
+        Application.quitCalled = false;
+        Engine.Step(scene, KeyCode.None);
+        Input.Frame(KeyCode.Escape);
+        Engine.Step(scene, KeyCode.Escape);
+        Assert.True(Application.quitCalled);
     }
 
     [Fact]

@@ -44,10 +44,18 @@ namespace UnityEngine
 
     public static class Input
     {
-        // The key that the engine hands on for the current fixed step.
-        public static KeyCode keyDown;
+        // The key held in the current frame, and the one held in the frame before it.
+        static KeyCode held, before;
 
-        public static bool GetKeyDown(KeyCode key) => key == keyDown;
+        // The engine calls this at the start of each frame, whether or not the frame runs a fixed step.
+        public static void Frame(KeyCode key)
+        {
+            before = held;
+            held = key;
+        }
+
+        public static bool GetKey(KeyCode key) => key == held;
+        public static bool GetKeyDown(KeyCode key) => key == held && key != before;
     }
 
     public static class Application
