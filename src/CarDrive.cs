@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class CarDrive : MonoBehaviour {
+public class CarDrive : MonoBehaviour {
     public GameObject smoke, fingersmoke, carcamera;
 
     /// <summary>

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class RotateChimneyCamera : MonoBehaviour {
+public class RotateChimneyCamera : MonoBehaviour {
     public GameObject target;
 
 	// Use this for initialization

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Timeline : MonoBehaviour {
+public class Timeline : MonoBehaviour {
     public GameObject groupnametext, codetext, threedtext, musictext, titletext1, titletext2, black,
         terraincamera, carcamera, distantcamera, frontcamera, chimneycamera;
 
