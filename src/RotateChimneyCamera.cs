@@ -9,10 +9,10 @@ public class RotateChimneyCamera : MonoBehaviour {
 	}
 	
 	void FixedUpdate () {
-        Vector3 p = target.transform.position, pt = target.transform.position;
+        Vector3 p = target.transform.position;
 
         // Circles the target at radius 5 in the horizontal plane, keeping the target's height.
-        p.x = pt.x + Mathf.Sin(Time.fixedTime * 0.8f) * 5.0f;
+        p.x = target.transform.position.x + Mathf.Sin(Time.fixedTime * 0.8f) * 5.0f;
         p.z = target.transform.position.z + Mathf.Cos(Time.fixedTime * 0.8f) * 5.0f; 
 
         // Looks at the target before moving, so the view aims from last step's position.
